@@ -1,0 +1,4 @@
+public class SaveMenager
+{
+    public static string myUser;
+}
