@@ -56,7 +56,7 @@ public class ZenvirixCMS : MonoBehaviour {
     {
         if (message == "RemoveAds")
         {
-           
+            RemoveADs();
         }
         else if (message == "unlockAll")
         {
@@ -238,7 +238,7 @@ public class ZenvirixCMS : MonoBehaviour {
 
     public void RemoveADs()
     {
-  
+        HideBanner();
     }
    
     public void SetOptionID(int option_ID)
@@ -253,6 +253,21 @@ public class ZenvirixCMS : MonoBehaviour {
     public void ShowVideoAd(int ID)
     {
 
+        try
+        {
+            using (AndroidJavaClass jc = new AndroidJavaClass("com.unity3d.player.UnityPlayer"))
+            {
+                using (AndroidJavaObject jo = jc.GetStatic<AndroidJavaObject>("currentActivity"))
+                {
+                    jo.Call("showVideoAd", ID.ToString());
+                }
+            }
+        }
+        catch
+        {
+
+            Debug.Log("Error Contacting Android!");
+        }
     }
 
     private static Dictionary<string, int> bl;

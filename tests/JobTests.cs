@@ -109,5 +109,12 @@ public class JobTests
         Assert.True(GlobalVariables.unlockAll && GlobalVariables.unlockAll4Ever);
         Assert.Equal("true", PlayerPrefs.GetString("tester_UnlockAll"));
         Assert.Equal("true", PlayerPrefs.GetString("UnlockAll"));
+        Assert.Equal("Android: hideBanner()\n", Send("InAppPurchased", "RemoveAds"));
+    }
+
+    [Fact]
+    public void VideoAd()
+    {
+        Assert.Equal("Android: showVideoAd(2)\n", Printed(() => ZenvirixCMS.Instance.ShowVideoAd(2)));
     }
 }
