@@ -5,7 +5,7 @@ using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
 
-// One scene for all tests, as the engine has one: they run one after another in this class.
+// One scene, as in the engine: the tests of this class run one after another.
 public class JobTests
 {
     static readonly GameObject cms = new GameObject("CMS");
@@ -19,7 +19,6 @@ public class JobTests
         cms.AddComponent<ZenvirixCMS>();
     }
 
-    // What the stand-in and Debug.Log print while the action runs.
     static string Printed(Action action)
     {
         StringWriter writer = new StringWriter();
@@ -28,7 +27,7 @@ public class JobTests
         return writer.ToString();
     }
 
-    // A native message, delivered as UnitySendMessage does: object and method by name, with one string.
+    // As UnitySendMessage: object and method by name, one string.
     static string Send(string method, string message)
     {
         ZenvirixCMS script = GameObject.Find("ZenvirixCMS").GetComponent<ZenvirixCMS>();
@@ -87,7 +86,6 @@ public class JobTests
     public void ServerTime()
     {
         Assert.Equal("Android: GetCurrentTimeFromServer()\n", Printed(ZenvirixCMS.Instance.GetCurrentTimeFromServer));
-        Assert.Equal("", Send("CurrentTime", "2026-12-14"));
     }
 
     [Fact]

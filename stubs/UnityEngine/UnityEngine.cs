@@ -117,7 +117,6 @@ namespace UnityEngine
         }
     }
 
-    // The activity only prints each call it gets; it answers nothing: no messages, no purchases.
     public class AndroidJavaObject : IDisposable
     {
         public T GetStatic<T>(string fieldName)
